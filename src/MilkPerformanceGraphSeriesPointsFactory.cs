@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using DevExpress.Data.Filtering;
 using DevExpress.Xpo;
 
 namespace IxleRa.EVRANO.Platform.ParlorPerformanceCommon.MilkPerformance
