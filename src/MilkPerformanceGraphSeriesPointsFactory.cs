@@ -13,10 +13,10 @@ namespace IxleRa.EVRANO.Platform.ParlorPerformanceCommon.MilkPerformance
         private readonly AdvancedGraphSeriesPointFactory _advancedGraphSeriesPointFactory;
         private readonly Session _session;
 
-        public MilkPerformanceGraphSeriesPointsFactory(Session session, DetailGraphSeriesPointFactory milkPerformanceAdvancedGraphSeriesPointFactory, AdvancedGraphSeriesPointFactory advancedGraphSeriesPointFactory)
+        public MilkPerformanceGraphSeriesPointsFactory(Session session, DetailGraphSeriesPointFactory detailGraphSeriesPointFactory, AdvancedGraphSeriesPointFactory advancedGraphSeriesPointFactory)
         {
             _session = session;
-            _detailGraphSeriesPointFactory = milkPerformanceAdvancedGraphSeriesPointFactory;
+            _detailGraphSeriesPointFactory = detailGraphSeriesPointFactory;
             _advancedGraphSeriesPointFactory = advancedGraphSeriesPointFactory;
         }
 
@@ -49,9 +49,9 @@ namespace IxleRa.EVRANO.Platform.ParlorPerformanceCommon.MilkPerformance
             if (milkBaseDataCollection == null)
                 return detailGraphSeriesPoints;
 
-            foreach (var graphLinePoint in milkBaseDataCollection)
+            foreach (var milkBaseData in milkBaseDataCollection)
             {
-                var graphPointsToAdd = _detailGraphSeriesPointFactory.CreateDetailGraphSeriesPoint(graphLinePoint);
+                var graphPointsToAdd = _detailGraphSeriesPointFactory.CreateDetailGraphSeriesPoint(milkBaseData);
                 detailGraphSeriesPoints.AddRange(graphPointsToAdd);
             }
 
