@@ -26,18 +26,17 @@ namespace IxleRa.EVRANO.Platform.ParlorPerformanceCommon.MilkPerformance
         /// Always returns exactly three points, in the order start, end, unknown-unit.
         /// </summary>
         public virtual IEnumerable<MilkPerformanceDetailGraphSeriesPoint> CreateDetailGraphSeriesPoint(ISessionMilkBaseData milkBaseData)
-        {            
-            MilkPerformanceDetailGraphSeriesPoint[] pointsToAdd = new MilkPerformanceDetailGraphSeriesPoint[ScatterPointsCount];
-            var points  = pointsToAdd;
+        {
+            MilkPerformanceDetailGraphSeriesPoint[] points = new MilkPerformanceDetailGraphSeriesPoint[ScatterPointsCount];
             var firstPoint = milkBaseData.FirstDetailGraphLinePoint();
             var endPoint = milkBaseData.LastDetailGraphLinePoint();
-            var mcpNumber = milkBaseData.MPCNo;
-            points[0] = CreateScatterLinePoint(milkBaseData, firstPoint, mcpNumber);
-            points[1] = CreateScatterLinePoint(milkBaseData, endPoint, mcpNumber);
+            var mpcNumber = milkBaseData.MPCNo;
+            points[0] = CreateScatterLinePoint(milkBaseData, firstPoint, mpcNumber);
+            points[1] = CreateScatterLinePoint(milkBaseData, endPoint, mpcNumber);
             // Repeats the end time but with the unknown unit number, so it does not add a further
             // point to this milking's unit.
             points[2] = CreateScatterLineEmptyPoint(milkBaseData, endPoint);
-            return pointsToAdd;
+            return points;
         }
 
         /// <summary>
