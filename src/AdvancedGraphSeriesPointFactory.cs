@@ -26,7 +26,7 @@ namespace IxleRa.EVRANO.Platform.ParlorPerformanceCommon.MilkPerformance
         public virtual MilkPerformanceAdvancedGraphSeriesPoint CreateAdvancedGraphSeriesPoint(IGrouping<int, ISessionMilkBaseData> groupedElement, bool isRotaryParlor)
         {
             int groupCounter = 0;
-            double totalMilkdurationInMinutes = 0;
+            double totalMilkDurationInMinutes = 0;
             double totalAverageFlow = 0;
             int reattachCounter = 0;
             int manualModeCounter = 0;
@@ -39,11 +39,11 @@ namespace IxleRa.EVRANO.Platform.ParlorPerformanceCommon.MilkPerformance
             int secondLapCounter = 0;
             int manualIdCounter = 0;
             int manualDetachCounter = 0;
-            var totalIdIdTimeDifference = TimeSpan.Zero;
+            var totalIdTimeToAttachTime = TimeSpan.Zero;
             // Each min tracker starts at DateTime.MaxValue and each max tracker at
             // DateTime.MinValue, so the first milking always replaces them.
-            DateTime milkStart = DateTime.MaxValue;
-            DateTime milkStartMax = DateTime.MinValue;
+            DateTime minIdTime = DateTime.MaxValue;
+            DateTime maxIdTime = DateTime.MinValue;
             DateTime minMilkStart = DateTime.MaxValue;
             DateTime maxMilkStart = DateTime.MinValue;
             DateTime maxMilkEnd = DateTime.MinValue;
@@ -52,7 +52,7 @@ namespace IxleRa.EVRANO.Platform.ParlorPerformanceCommon.MilkPerformance
             foreach (ISessionMilkBaseData milkBaseData in groupedElement)
             {
                 groupCounter++;
-                totalMilkdurationInMinutes += milkBaseData.DurationInMinutes;
+                totalMilkDurationInMinutes += milkBaseData.DurationInMinutes;
                 totalAverageFlow += milkBaseData.AverageFlow;
                 reattachCounter += milkBaseData.NoOfReattaches;
                 manualModeCounter += milkBaseData.ManualMode;
@@ -66,10 +66,10 @@ namespace IxleRa.EVRANO.Platform.ParlorPerformanceCommon.MilkPerformance
                 manualIdCounter += milkBaseData.ManualID;
                 // Summed as a TimeSpan and converted to minutes only at the end. For example, 30 s
                 // plus 90 s over two milkings gives an average of 1.0 minute.
-                totalIdIdTimeDifference += milkBaseData.IDTimeToAttachTime;
+                totalIdTimeToAttachTime += milkBaseData.IDTimeToAttachTime;
                 manualDetachCounter += milkBaseData.ManualDetach;
-                if (milkStart > milkBaseData.IdTime) milkStart = milkBaseData.IdTime;
-                if (milkStartMax < milkBaseData.IdTime) milkStartMax = milkBaseData.IdTime;
+                if (minIdTime > milkBaseData.IdTime) minIdTime = milkBaseData.IdTime;
+                if (maxIdTime < milkBaseData.IdTime) maxIdTime = milkBaseData.IdTime;
                 if (minMilkStart > milkBaseData.BeginTime) minMilkStart = milkBaseData.BeginTime;
                 if (maxMilkStart < milkBaseData.BeginTime) maxMilkStart = milkBaseData.BeginTime;
                 if (maxMilkEnd < milkBaseData.EndTime) maxMilkEnd = milkBaseData.EndTime;
@@ -78,14 +78,14 @@ namespace IxleRa.EVRANO.Platform.ParlorPerformanceCommon.MilkPerformance
 
             // Rotary parlors always report zero idle time, and the calculator is not called for
             // them.
-            var totalIdleDuration = isRotaryParlor ? TimeSpan.Zero : _totalIdleDurationCalculator.Calculate(minMilkStart, milkStartMax, maxMilkConfirm, maxMilkEnd);
+            var totalIdleDuration = isRotaryParlor ? TimeSpan.Zero : _totalIdleDurationCalculator.Calculate(minMilkStart, maxIdTime, maxMilkConfirm, maxMilkEnd);
             return new MilkPerformanceAdvancedGraphSeriesPoint(this._session)
             {
                 BatchRotationNumber = groupedElement.FirstOrDefault()?.BatchNo ?? -1,
-                LoadBatch = CalculateMinutesBetweenDates(milkStart, milkStartMax),
+                LoadBatch = CalculateMinutesBetweenDates(minIdTime, maxIdTime),
                 FirstMilkTimeToLastMilkTime = CalculateMinutesBetweenDates(minMilkStart, maxMilkStart),
                 MilkingBatchRotation = CalculateMinutesBetweenDates(minMilkStart, maxMilkEnd),
-                AvgMilkDuration = totalMilkdurationInMinutes / groupCounter,
+                AvgMilkDuration = totalMilkDurationInMinutes / groupCounter,
                 AvgFlow = totalAverageFlow / groupCounter,
                 Reattaches = reattachCounter,
                 ManualControl = manualModeCounter,
@@ -97,7 +97,7 @@ namespace IxleRa.EVRANO.Platform.ParlorPerformanceCommon.MilkPerformance
                 ConductivityAlarm = conductivityAlarmCounter,
                 SecondLap = secondLapCounter,
                 ManualID = manualIdCounter,
-                AvgIDTimeToAttachTime = totalIdIdTimeDifference.TotalMinutes / groupCounter,
+                AvgIDTimeToAttachTime = totalIdTimeToAttachTime.TotalMinutes / groupCounter,
                 TotalIdleDuration = totalIdleDuration.TotalMinutes,
                 ManualDetach = manualDetachCounter
             };
