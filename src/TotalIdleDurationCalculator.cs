@@ -10,9 +10,9 @@ namespace IxleRa.EVRANO.Platform.ParlorPerformanceCommon.MilkPerformance
         /// </summary>
         public TimeSpan Calculate(DateTime minMilkStart, DateTime maxId, DateTime maxMilkConfirm, DateTime maxMilkEnd)
         {
-            var loadBatch = DateDiffOrZeroWhenNegative(minMilkStart, maxId);
-            var milkingDuration = DateDiffOrZeroWhenNegative(maxMilkConfirm, maxMilkEnd);
-            return loadBatch + milkingDuration;
+            var idleBeforeFirstMilkStart = DateDiffOrZeroWhenNegative(minMilkStart, maxId);
+            var idleAfterLastMilkEnd = DateDiffOrZeroWhenNegative(maxMilkConfirm, maxMilkEnd);
+            return idleBeforeFirstMilkStart + idleAfterLastMilkEnd;
         }
 
         /// <summary>
